@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace DeepSeekTranslationProvider2022.Model
+{
+    public class TranslationResponse
+    {
+        public List<string> Translations { get; set; }
+    }
+}
