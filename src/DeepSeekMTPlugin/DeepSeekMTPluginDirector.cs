@@ -86,6 +86,7 @@ namespace DeepSeekMTPlugin
         /// <returns></returns>
         public override bool IsLanguagePairSupported(LanguagePairSupportedParams args)
         {
+            options = new DeepSeekMTOptions(args.PluginSettings);
             DeepSeekMTService service = new DeepSeekMTService(options, args.SourceLangCode, args.TargetLangCode);
             return service.IsLanguagePairSupported(args.SourceLangCode, args.TargetLangCode);
         }

@@ -308,7 +308,7 @@ namespace DeepSeekMTPlugin
                         results[origIndex] = result;
                         if (_options.GeneralSettings.EnableFileCacheTM)
                         {
-                            CacheHelper.Store(GenerateKey(preparedSeg.SourceSegment.PlainText), preparedSeg.TargetSegment.PlainText);
+                            CacheHelper.Store(GenerateKey(ConvertSegmentToString(preparedSeg.SourceSegment)), ConvertSegmentToString(preparedSeg.TargetSegment));
                         }
                         _logger.Debug($"结果索引 {origIndex} 机翻完成翻译的句子：{results[origIndex].Translation}");
                     }

@@ -418,9 +418,8 @@ namespace DeepSeekTranslationProvider2022.Forms
             {
                 serverList = ServerNodeList.Load();
                 BindingSourceServerNode.DataSource = serverList;
-                BindingSourceServerNode.Sort = "Name";
-                ComboBox_Server.DisplayMember = "Name";
                 ComboBox_Server.ValueMember = "Id";
+                ComboBox_Server.DisplayMember = "Name";
                 ComboBox_Server.DataSource = BindingSourceServerNode;
                 selectedServer = serverList.FirstOrDefault(x => x.Id == options.GeneralSettings.ServerNodeId);
                 if (selectedServer == null)
@@ -538,7 +537,8 @@ namespace DeepSeekTranslationProvider2022.Forms
         //清除所有缓存
         private void LinkLabel_ClearAllCache_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            System.Windows.Forms.MessageBox.Show("确定删除全部缓存文件?", "确认删除", MessageBoxButtons.YesNo);
+            if (System.Windows.Forms.MessageBox.Show("确定删除全部缓存文件?", "确认删除", MessageBoxButtons.YesNo) == DialogResult.Yes)
+                DeepSeekMTPlugin.Helpers.CacheHelper.Clear();
         }
 
         // 打开帮助文档功能

@@ -67,7 +67,7 @@ namespace DeepSeekTranslationProvider2022.Processer
             return null;
         }
 
-        public async Task<string> Translate(string userQuestion, string systemPrompt, bool jsonFormat, IProgress<int> progress)
+        public async Task<string> Translate(string userQuestion, string systemPrompt, bool jsonFormat, IProgress<int> progress = null)
         {
             int retry = 1;
 

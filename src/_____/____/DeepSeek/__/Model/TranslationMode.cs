@@ -6,6 +6,19 @@ using System.Reflection;
 
 namespace DeepSeekTranslationProvider2022.Model
 {
+    //翻译方式：多句模式（>= 300）会在提示词中要求保留句段标记
+    public enum TranslationMode
+    {
+        [Description("单句并行翻译")]
+        OneSentenceParralel = 100,
+        [Description("仅摘录术语")]
+        ExtractTermOnly = 200,
+        [Description("多句顺序翻译")]
+        MultiSentenceSequential = 300,
+        [Description("多句并行翻译")]
+        MultiSentenceParralel = 301
+    }
+
     public class EnumItem
     {
         public object Value { get; set; }
