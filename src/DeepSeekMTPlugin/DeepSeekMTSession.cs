@@ -514,9 +514,8 @@ namespace DeepSeekMTPlugin
             List<GlossaryEntry> extractedTerms = new List<GlossaryEntry>();
             try
             {
-                bool jsonMode = false;
                 var sourceAndTarget = $"\"原文\": \"{sourceText}\", \"译文\": \"{targetText}\"";
-                var resultTranslation = await _client.Translate(sourceAndTarget, prompt, jsonMode);
+                var resultTranslation = await _client.Test(sourceAndTarget, prompt, null);//Translate 会把换行合并成空格，按行的术语需要原样的回复
                 var lines = resultTranslation.Split(new[] { "\r\n", "\r", "\n" }, StringSplitOptions.RemoveEmptyEntries);
                 foreach (var line in lines)
                 {

@@ -194,6 +194,7 @@ namespace DeepSeekTranslationProvider2022.Processer
         {
             _userDictionary.Clear();
             _extractedDictionary.Clear();
+            _loadedUserTermFilePath = null;//清空后同一术语文件需要重新加载
         }
     }
 }
