@@ -75,6 +75,8 @@ namespace DeepSeekMTPlugin
             {
                 if (dlg.ShowDialog(parentForm) == DialogResult.OK)
                     environment.PluginAvailabilityChanged();
+                else
+                    return settings;//取消时设置保持不变
             }
             return options.GetSerializedSettings();
         }

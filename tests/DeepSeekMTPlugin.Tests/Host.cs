@@ -129,7 +129,7 @@ namespace DeepSeekMTPlugin.Tests
         }
 
         // EditOptions as memoQ calls it; the steps start with the licence check's registration form.
-        public static PluginSettings OpenOptions(PluginSettings settings, params Func<Form, bool>[] steps)
+        public static PluginSettings OpenOptions(PluginSettings settings, params Func<Form, Action>[] steps)
         {
             var director = new DeepSeekMTPluginDirector { Environment = new Memoq() };
             PluginSettings returned = null;
@@ -138,7 +138,7 @@ namespace DeepSeekMTPlugin.Tests
         }
 
         // EditOptions in trial: the registration form is cancelled, then the steps act on the dialog.
-        public static PluginSettings EditOptions(PluginSettings settings, params Func<Form, bool>[] steps)
+        public static PluginSettings EditOptions(PluginSettings settings, params Func<Form, Action>[] steps)
         {
             return OpenOptions(settings, new[] { Ui.On<RegistrationForm>(form => Ui.Click(form, "Btn_Cancel")) }.Concat(steps).ToArray());
         }

@@ -28,7 +28,7 @@ namespace DeepSeekMTPlugin.Tests
             thread.Start();
         }
 
-        public static void Drive(Action show, params Func<Form, bool>[] steps)
+        public static void Drive(Action show, params Func<Form, Action>[] steps)
         {
             Exception failure = null;
             int next = 0;
@@ -50,7 +50,23 @@ namespace DeepSeekMTPlugin.Tests
                             {
                                 if (failure == null && next < steps.Length && DateTime.Now < deadline)
                                 {
-                                    next += steps[next](top) ? 1 : 0;
+                                    Action act = steps[next](top);
+                                    if (act != null)
+                                    {
+                                        next++;
+                                        // acted on after the tick, so that a window that it opens does not stop the timer
+                                        top.BeginInvoke((Action)(() =>
+                                        {
+                                            try
+                                            {
+                                                act();
+                                            }
+                                            catch (Exception ex)
+                                            {
+                                                failure = failure ?? ex;
+                                            }
+                                        }));
+                                    }
                                     deadline = next < steps.Length ? deadline : DateTime.Now.AddSeconds(5);
                                 }
                                 else if (failure != null || DateTime.Now >= deadline)
@@ -85,37 +101,24 @@ namespace DeepSeekMTPlugin.Tests
             Assert.Equal(steps.Length, next);
         }
 
-        public static Func<Form, bool> On<T>(Action<T> act) where T : Form
+        public static Func<Form, Action> On<T>(Action<T> act) where T : Form
         {
             return When<T>(form => true, act);
         }
 
-        public static Func<Form, bool> When<T>(Func<T, bool> ready, Action<T> act) where T : Form
+        public static Func<Form, Action> When<T>(Func<T, bool> ready, Action<T> act) where T : Form
         {
-            return top =>
-            {
-                if (!(top is T form) || !ready(form))
-                {
-                    return false;
-                }
-                act(form);
-                return true;
-            };
+            return top => top is T form && ready(form) ? () => act(form) : (Action)null;
         }
 
         // A MessageBox: its text is checked, and it is answered.
-        public static Func<Form, bool> Message(Action<string> check, DialogResult answer = DialogResult.OK)
+        public static Func<Form, Action> Message(Action<string> check, DialogResult answer = DialogResult.OK)
         {
-            return top =>
+            return top => top.GetType().Name != "MessageBoxForm" ? null : (Action)(() =>
             {
-                if (top.GetType().Name != "MessageBoxForm")
-                {
-                    return false;
-                }
                 check((string)top.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(top));
                 top.DialogResult = answer;
-                return true;
-            };
+            });
         }
 
         public static T Get<T>(Form form, string name) where T : Control

@@ -10,9 +10,9 @@ namespace DeepSeekTranslationProvider2022.Model
     public enum TranslationMode
     {
         [Description("单句并行翻译")]
-        OneSentenceParralel = 100,
+        OneSentenceParralel = 0,
         [Description("仅摘录术语")]
-        ExtractTermOnly = 200,
+        ExtractTermOnly = 100,
         [Description("多句顺序翻译")]
         MultiSentenceSequential = 300,
         [Description("多句并行翻译")]
