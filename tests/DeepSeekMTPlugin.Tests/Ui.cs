@@ -46,38 +46,28 @@ namespace DeepSeekMTPlugin.Tests
                             {
                                 return;
                             }
-                            try
+                            Action act = failure == null && next < steps.Length && DateTime.Now < deadline ? steps[next](top) : null;
+                            if (act != null)
                             {
-                                if (failure == null && next < steps.Length && DateTime.Now < deadline)
+                                next++;
+                                deadline = next < steps.Length ? deadline : DateTime.Now.AddSeconds(5);
+                                // acted on after the tick, so that a window that it opens does not stop the timer
+                                top.BeginInvoke((Action)(() =>
                                 {
-                                    Action act = steps[next](top);
-                                    if (act != null)
+                                    try
                                     {
-                                        next++;
-                                        // acted on after the tick, so that a window that it opens does not stop the timer
-                                        top.BeginInvoke((Action)(() =>
-                                        {
-                                            try
-                                            {
-                                                act();
-                                            }
-                                            catch (Exception ex)
-                                            {
-                                                failure = failure ?? ex;
-                                            }
-                                        }));
+                                        act();
                                     }
-                                    deadline = next < steps.Length ? deadline : DateTime.Now.AddSeconds(5);
-                                }
-                                else if (failure != null || DateTime.Now >= deadline)
-                                {
-                                    failure = failure ?? new InvalidOperationException($"{top.Name} ({top.Text}) is still open after step {next} of {steps.Length}");
-                                    top.Close();
-                                }
+                                    catch (Exception ex)
+                                    {
+                                        failure = failure ?? ex;
+                                    }
+                                }));
                             }
-                            catch (Exception ex)
+                            else if (failure != null || DateTime.Now >= deadline)
                             {
-                                failure = ex;
+                                failure = failure ?? new InvalidOperationException($"{top.Name} ({top.Text}) is still open after step {next} of {steps.Length}");
+                                top.Close();
                             }
                         };
                         timer.Start();
