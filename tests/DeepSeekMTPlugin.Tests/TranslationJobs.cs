@@ -37,7 +37,7 @@ namespace DeepSeekMTPlugin.Tests
         [Fact]
         public void MultiSentenceMode_AsksAgainForTheSegmentThatTheAnswerMissed()
         {
-            using (var api = new ScriptedApi(user => (200, api_FirstAnswerMissesOne(user))))
+            using (var api = new ScriptedApi(user => (200, FirstAnswerMissesSegmentOne(user))))
             {
                 var settings = Host.Settings(Host.SaveServer(port: api.Port), o => o.TranslationMode = TranslationMode.MultiSentenceSequential);
                 Assert.Equal(new[] { "ONE", "TWO" }, Host.Translate(settings, "one", "two"));
@@ -45,7 +45,7 @@ namespace DeepSeekMTPlugin.Tests
             }
         }
 
-        private static string api_FirstAnswerMissesOne(string user) => user.Contains("␞1␞") && user.Contains("␞0␞") ? "␞0␞ONE␇" : user.ToUpperInvariant();
+        private static string FirstAnswerMissesSegmentOne(string user) => user.Contains("␞1␞") && user.Contains("␞0␞") ? "␞0␞ONE␇" : user.ToUpperInvariant();
 
         [Fact]
         public void ExtractTermOnlyMode_WritesTheTermsWithTheirFrequencies_AndReturnsNoTranslation()
