@@ -24,7 +24,17 @@ namespace DeepSeekMTPlugin.Tests
 
         private static string Text(Form form, string name) => Ui.Get<Control>(form, name).Text;
 
-        private static void Check(Form form, string name) => Ui.Get<ButtonBase>(form, name).GetType().GetProperty("Checked").SetValue(Ui.Get<ButtonBase>(form, name), true);
+        private static void Check(Form form, string name)
+        {
+            if (Ui.Get<Control>(form, name) is CheckBox box)
+            {
+                box.Checked = true;
+            }
+            else
+            {
+                Ui.Get<RadioButton>(form, name).Checked = true;
+            }
+        }
 
         private static void Mode(Form form, TranslationMode mode) => Ui.Get<ComboBox>(form, "ComboBox_TranslationMode").SelectedItem = mode;
 
