@@ -7,6 +7,12 @@ namespace DeepSeekMTPlugin.Tests
     // What memoQ reads from the plug-in when it loads it.
     public class StartJobs
     {
+        // Host sets the working folder first: the director's logger fixes the log file's path there
+        public StartJobs()
+        {
+            Host.Reset();
+        }
+
         [Fact]
         public void Director_GivesThePluginDataAndIcons()
         {
