@@ -94,7 +94,7 @@ namespace MemoQHost
 
         private static int Store(DeepSeekMTPluginDirector director, PluginSettings settings, string src, string trg, List<string[]> lines)
         {
-            TranslationUnit[] units = lines.Select(line => new TranslationUnit(ToSegment(line[0]), ToSegment(line[1]))).ToArray();
+            TranslationUnit[] units = lines.Where(line => line.Length > 1).Select(line => new TranslationUnit(ToSegment(line[0]), ToSegment(line[1]))).ToArray();
             using (IEngine2 engine = CreateEngine(director, settings, src, trg))
             using (ISessionForStoringTranslations session = engine.CreateStoreTranslationSession())
             {

@@ -301,7 +301,7 @@ namespace DeepSeekMTPlugin
                         continue;
                     }
                     int origIndex = preparedSeg.OriginalIndex;
-                    if (!preparedSeg.IsReference)
+                    if (!preparedSeg.IsReference && preparedSeg.SuccessfullyTranslated)
                     {
                         preparedSeg.BuildTargetSegment(_options.GeneralSettings.SendPlainText);
                         var result = new TranslationResult() { Translation = preparedSeg.TargetSegment, Confidence = 0 };
@@ -334,6 +334,7 @@ namespace DeepSeekMTPlugin
                                         if (segment == null) return;
                                         var returnedTranslationAndTerm = LookupDeepSeek(segment.SourceText, segment.UserGlossaries, segment.ExtractedGlossaries).Result;
                                         segment.PlainTranslation = returnedTranslationAndTerm.Translation;
+                                        segment.SuccessfullyTranslated = returnedTranslationAndTerm.Translation != null;
                                         segment.ExtractedGlossaries = returnedTranslationAndTerm.Terms;
                                     })));
 
@@ -364,7 +365,7 @@ namespace DeepSeekMTPlugin
                 userGlossaries.AddRange(currentBatch.SelectMany(x => x.UserGlossaries).Distinct());
                 extractedGlossaries.AddRange(currentBatch.SelectMany(x => x.ExtractedGlossaries).Distinct());
                 var returnedTranslationAndTerm = LookupDeepSeek(combinedText, userGlossaries, extractedGlossaries).Result;
-                _segmentMerger.SplitTranslationForSegments(currentBatch, returnedTranslationAndTerm.Translation);
+                _segmentMerger.SplitTranslationForSegments(currentBatch, returnedTranslationAndTerm.Translation ?? string.Empty);
                 //如果启用一起提取术语
                 if (_options.GeneralSettings.ExtractTerm)
                 {
@@ -495,7 +496,8 @@ namespace DeepSeekMTPlugin
             }
             catch (Exception ex)
             {
-                translation.Translation = ex.Message;
+                translation.Translation = null;//失败不当作译文返回，也不写入缓存
+                translation.Terms = new List<GlossaryEntry>();
                 _logger.Warn("网络请求失败: {0}", ex.Message);
             }
 

@@ -372,6 +372,7 @@ namespace DeepSeekTranslationProvider2022.Forms
         private void Btn_BrowseTermFile_Click(object sender, System.EventArgs e)
         {
 
+            OpenFileDialog_TermFile?.Dispose();
             OpenFileDialog_TermFile = new OpenFileDialog
             {
                 Filter = @"制表符分割的纯文本文件(*.txt)|*.txt|逗号分割的纯文本文件(*.csv)|*.csv|所有文件(*.*)|*.*",
@@ -628,7 +629,7 @@ namespace DeepSeekTranslationProvider2022.Forms
             Chk_UseTerm.Enabled = enabled;
             RadioButton_KeepFormat.Enabled = enabled;
             RadioButton_PlainText.Enabled = enabled;
-            Chk_RestoreTags.Enabled = enabled;
+            Chk_RestoreTags.Enabled = enabled && !options.GeneralSettings.SendPlainText;
             NumericUpDown_ContextSize.Enabled = enabled;
             if (options.GeneralSettings.TranslationMode == TranslationMode.OneSentenceParralel)
             {

@@ -50,7 +50,7 @@ namespace DeepSeekTranslationProvider2022.Processer
                 // 尝试处理为 JArray (例如: ["Term1", "Term2"])
                 if (result.Terms is JArray termArray)
                 {
-                    specialTerms = termArray.ToObject<List<string>>()
+                    specialTerms = termArray.Where(term => term.Type == JTokenType.String).Select(term => term.Value<string>())
                         .Select(TryParseTermEntry)
                         .Where(entry => entry != null)
                         .ToList();

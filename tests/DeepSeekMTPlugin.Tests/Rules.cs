@@ -53,6 +53,36 @@ namespace DeepSeekMTPlugin.Tests
             Assert.Equal(expected, TermProcesser.RecongizeUserTerms("alpha beta gamma single").Select(t => t + " " + t.Frequency));
         }
 
+        [Fact]
+        public void TermProcesser_SavesEachNewSourceTermOnce_EvenWhenAnotherStartsWithIt()
+        {
+            File.WriteAllText(Host.ExtractedTermFile, "Hello world\t你好世界\t3\n");
+            TermProcesser.CreateOrLoadExtractedTermFile(Host.ExtractedTermFile);
+            TermProcesser.SaveTermsToExtractedTermFile(new[] { new GlossaryEntry("Hello", "你好"), new GlossaryEntry("Hello", "哈喽"), new GlossaryEntry("Hello world", "x") }.ToList());
+            Assert.Equal(new[] { "Hello world\t你好世界\t3", "Hello\t你好\t1" }, File.ReadAllLines(Host.ExtractedTermFile));
+            Assert.Equal(new[] { "Hello world,你好世界", "Hello,你好" }, TermProcesser.RecongizeExtractedTerms("Hello world").Select(t => t.ToString()));
+        }
+
+        [Fact]
+        public void TermProcesser_CountsEveryRecognition_WhileOtherThreadsAddAndSaveTerms()
+        {
+            File.WriteAllText(Host.ExtractedTermFile, "shared\tS\t0\n");
+            TermProcesser.CreateOrLoadExtractedTermFile(Host.ExtractedTermFile);
+            Parallel.For(0, 3000, i =>
+            {
+                if (i % 3 == 0)
+                {
+                    TermProcesser.AddTermsToExtractedTermList(new[] { new GlossaryEntry("added" + i, "A") }.ToList());
+                }
+                else if (i % 3 == 1)
+                {
+                    TermProcesser.SaveTermsToExtractedTermFile(new[] { new GlossaryEntry("saved" + i, "S") }.ToList());
+                }
+                TermProcesser.RecongizeExtractedTerms("shared");
+            });
+            Assert.Equal(3001, TermProcesser.RecongizeExtractedTerms("shared").Single().Frequency);
+        }
+
         [Theory]
         [InlineData(400, 1, typeof(ApplicationException))]
         [InlineData(503, 3, typeof(HttpRequestException))]

@@ -90,16 +90,24 @@ namespace DeepSeekMTPlugin.Tests
         }
 
         [Fact]
-        public void WrongKeyOrUnreachableEndpoint_EndAsTheSessionHandlesThem()
+        public void WrongKeyOrUnreachableEndpoint_GiveNoResult_NothingIsCached_AndTheOtherSegmentsGoOn()
         {
             var wrongKey = Host.SaveServer(apiKey: "sk-wrong");
-            Assert.Equal(new[] { "API 请求失败: Unauthorized" }, Host.Translate(Host.Settings(wrongKey), "hello"));
+            Assert.Equal(new string[] { null }, Host.Translate(Host.Settings(wrongKey, o => o.EnableFileCacheTM = true), "hello"));
             int requests = Host.Api.CompletionRequests;
             Assert.Equal(new string[] { null }, Host.Translate(Host.Settings(wrongKey, o => o.TranslationMode = TranslationMode.MultiSentenceSequential), "hello"));
             Assert.Equal(requests + 3, Host.Api.CompletionRequests);
 
             var unreachable = Host.SaveServer(port: Host.FreePort());
-            Assert.StartsWith("API 请求失败，已重试 2 次", Host.Translate(Host.Settings(unreachable), "hello")[0]);
+            Assert.Equal(new string[] { null }, Host.Translate(Host.Settings(unreachable, o => o.EnableFileCacheTM = true), "hello"));
+            Assert.Equal(new[] { "HELLO" }, Host.Translate(Host.Settings(Host.SaveServer(), o => o.EnableFileCacheTM = true), "hello"));
+
+            using (var api = new ScriptedApi(user => user.Contains("one") ? (400, "") : (200, "{\"Translation\": \"␞1␞TWO␇\", \"Terms\": [\"two: TWO\"]}")))
+            {
+                var settings = Host.Settings(Host.SaveServer(port: api.Port), o => { o.TranslationMode = TranslationMode.MultiSentenceSequential; o.ContextSize = 1; o.ExtractTerm = true; });
+                Assert.Equal(new[] { null, "TWO" }, Host.Translate(settings, "one", "two"));
+                Assert.Equal(new[] { "two\tTWO\t0" }, File.ReadAllLines(Host.ExtractedTermFile));
+            }
         }
 
         [Fact]

@@ -124,35 +124,42 @@ namespace DeepSeekTranslationProvider2022.Processer
                 return result;
             }
 
-            result = _extractedDictionary
-                .Where(term => text.Contains(term.SourceTerm))
-                .ToList();
-            _logger.Debug($"识别到{result.Count}个摘录术语");
-            foreach (var r in result)
+            lock (_dictionaryLock)
             {
-                _logger.Debug($"识别到摘录术语：{r.SourceTerm} -> {r.TargetTerm}, 频率 {r.Frequency}");
+                result = _extractedDictionary
+                    .Where(term => text.Contains(term.SourceTerm))
+                    .ToList();
+                _logger.Debug($"识别到{result.Count}个摘录术语");
+                foreach (var r in result)
+                {
+                    _logger.Debug($"识别到摘录术语：{r.SourceTerm} -> {r.TargetTerm}, 频率 {r.Frequency}");
+                }
+                result.ForEach(x => x.Frequency++);
             }
-            result.ForEach(x => x.Frequency++);
             return result;
         }
 
         public static void SaveTermsToExtractedTermFile(List<GlossaryEntry> entries)
         {
-            var existing = File.Exists(_loadedExtractedTermFilePath) 
-                ? File.ReadAllLines(_loadedExtractedTermFilePath).ToHashSet() 
-                : new HashSet<string>();
-
-            using (StreamWriter writer = new StreamWriter(_loadedExtractedTermFilePath, true))
+            lock (_dictionaryLock)
             {
-                foreach (var term in entries)
+                var existing = File.Exists(_loadedExtractedTermFilePath) 
+                    ? File.ReadAllLines(_loadedExtractedTermFilePath).ToHashSet() 
+                    : new HashSet<string>();
+
+                using (StreamWriter writer = new StreamWriter(_loadedExtractedTermFilePath, true))
                 {
-                    // 检查是否已存在
-                    if (!existing.Any(t => t.StartsWith(term.SourceTerm ?? "")))
+                    foreach (var term in entries)
                     {
-                        string line = $"{term.SourceTerm}\t{term.TargetTerm}\t{term.Frequency}";
-                        writer.WriteLine(line);
-                        var newTerm = new GlossaryEntry(term.SourceTerm, term.TargetTerm, term.Frequency);
-                        _extractedDictionary.Add(newTerm);
+                        // 检查是否已存在
+                        if (!existing.Any(t => t.Split('\t')[0] == term.SourceTerm))
+                        {
+                            string line = $"{term.SourceTerm}\t{term.TargetTerm}\t{term.Frequency}";
+                            writer.WriteLine(line);
+                            existing.Add(line);
+                            var newTerm = new GlossaryEntry(term.SourceTerm, term.TargetTerm, term.Frequency);
+                            _extractedDictionary.Add(newTerm);
+                        }
                     }
                 }
             }

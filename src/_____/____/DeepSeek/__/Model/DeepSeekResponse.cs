@@ -16,7 +16,7 @@ namespace DeepSeekTranslationProvider2022.Model
 
         public override string ToString()
         {
-            return $"DeepSeekResponse(Id={Id}, Object={Object}, Created={Created}, Model={Model}, Choices={string.Join(", ", Choices)}, Usage={Usage}, SystemFingerprint={SystemFingerprint})";
+            return $"DeepSeekResponse(Id={Id}, Object={Object}, Created={Created}, Model={Model}, Choices={string.Join(", ", Choices ?? new List<Choice>())}, Usage={Usage}, SystemFingerprint={SystemFingerprint})";
         }
     }
 
