@@ -53,7 +53,7 @@ namespace DeepSeekMTPlugin
         #region 插件的一般元数据属性
         public override string PluginID => "DeepSeek MT Provider";
         public override string FriendlyName => "DeepSeek 机器翻译记忆库插件";
-        public override string CopyrightText => $"Copyright (C) PRITANEX Localization Ltd.";
+        public override string CopyrightText => "Copyright (C) PRITANEX Localization Ltd.";
         public override Image DisplayIcon => Properties.Resources.ResourceManager.GetObject("m3_logo_v2_big") as Bitmap;
         #endregion
 
@@ -62,7 +62,7 @@ namespace DeepSeekMTPlugin
         #region MT“导演”回调
         /// <summary>
         /// 设置提供环境对象的属性
-        /// 导演可以在should使用环境界面。
+        /// 导演可以通过环境接口使用 memoQ 的功能。
         /// </summary>
         public override IEnvironment Environment { set { environment = value; } }
         #endregion

@@ -140,7 +140,7 @@ namespace DeepSeekMTPlugin
                 else
                 {
                     //上下文翻译
-                    List<List<PreparedSegment>> contextSegBatchList = new List<List<PreparedSegment>>((int)Math.Ceiling((double)_serverNode.ConcurrentLimit / (double)_options.GeneralSettings.ContextSize));
+                    List<List<PreparedSegment>> contextSegBatchList = new List<List<PreparedSegment>>((int)Math.Ceiling((double)_serverNode.ConcurrentLimit / _options.GeneralSettings.ContextSize));
                     foreach (var batch in preparedSegmentList.Batch(_options.GeneralSettings.ContextSize))
                     {
                         var currentBatch = batch.ToList();
@@ -220,23 +220,23 @@ namespace DeepSeekMTPlugin
         #region Cache
         public void StoreTranslation(TranslationUnit transunit)
         {
-            StoreTranslation(new TranslationUnit[1] { transunit });
+            StoreTranslation(new[] { transunit });
         }
 
         public int[] StoreTranslation(TranslationUnit[] transunits)
         {
-            int[] array = new int[transunits.Length];
+            int[] storedIndices = new int[transunits.Length];
             for (int i = 0; i < transunits.Length; i++)
             {
                 try
                 {
                     CacheHelper.Store(GenerateKey(ConvertSegmentToString(transunits[i].Source)), ConvertSegmentToString(transunits[i].Target));
-                    array[i] = i;
+                    storedIndices[i] = i;
                 }
                 catch { }
             }
 
-            return array;
+            return storedIndices;
         }
 
         public void Dispose()
@@ -426,7 +426,7 @@ namespace DeepSeekMTPlugin
         {
             var prompt = string.Format(_options.GeneralSettings.CombinedPrompt, _source, _target);
             //多句模式提示
-            if ((int)_options.GeneralSettings.TranslationMode >= 300)
+            if (_options.GeneralSettings.TranslationMode >= TranslationMode.MultiSentenceSequential)
             {
                 prompt += "保留全部的␞、⁖和␇。";
             }

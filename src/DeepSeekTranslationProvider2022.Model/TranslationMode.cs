@@ -36,7 +36,7 @@ namespace DeepSeekTranslationProvider2022.Model
             return new BindingList<EnumItem>(enumItems);
         }
 
-        public static List<EnumItem> GetEnumItemsForCombobox2()
+        public static List<EnumItem> GetEnumItemListForCombobox()
         {
             return Enum.GetValues(typeof(TranslationMode)).Cast<Enum>()
                 .Select(e => new EnumItem

@@ -263,7 +263,6 @@ namespace DeepSeekTranslationProvider2022.Processer
             string[] tags = new string[]
             {
             "</think>",          // 标准 XML 闭合标签
-            "</think>",
             "&lt;/think&gt;",    // HTML 转义形式
             "&#60;/think&#62;"   // 数字实体编码
             };
