@@ -144,7 +144,7 @@ namespace DeepSeekTranslationProvider2022.Processer
             lock (_dictionaryLock)
             {
                 var existing = File.Exists(_loadedExtractedTermFilePath) 
-                    ? File.ReadAllLines(_loadedExtractedTermFilePath).ToHashSet() 
+                    ? File.ReadAllLines(_loadedExtractedTermFilePath).Select(line => line.Split('\t')[0]).ToHashSet() 
                     : new HashSet<string>();
 
                 using (StreamWriter writer = new StreamWriter(_loadedExtractedTermFilePath, true))
@@ -152,11 +152,11 @@ namespace DeepSeekTranslationProvider2022.Processer
                     foreach (var term in entries)
                     {
                         // 检查是否已存在
-                        if (!existing.Any(t => t.Split('\t')[0] == term.SourceTerm))
+                        if (!existing.Contains(term.SourceTerm))
                         {
                             string line = $"{term.SourceTerm}\t{term.TargetTerm}\t{term.Frequency}";
                             writer.WriteLine(line);
-                            existing.Add(line);
+                            existing.Add(term.SourceTerm);
                             var newTerm = new GlossaryEntry(term.SourceTerm, term.TargetTerm, term.Frequency);
                             _extractedDictionary.Add(newTerm);
                         }
